@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component used to find police cars.
+/// </summary>
+public class PoliceCar : MonoBehaviour {
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides its own object when clicked.
+/// </summary>
+public class hideTitleScreen : MonoBehaviour {
+
+	public hideTitleScreen() {}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnClick(){
+		this.gameObject.SetActive(false);
+	}
+}
