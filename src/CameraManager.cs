@@ -29,6 +29,7 @@ public class CameraManager : CustomUnitySingleton<CameraManager>
 		}
 		set {
 			if( _type != value ) {
+				currentCamera = ( value == GameCameraType.free ? freeCamera : lockCamera ).GetComponent<Camera>();
 				if( _type == GameCameraType.undefined ) {
 					switch( value ) {
 						case GameCameraType.free:
@@ -90,8 +91,8 @@ public class CameraManager : CustomUnitySingleton<CameraManager>
 			
 			if (t >= 1) {
 				isAnimating = false;
-				// currentCamera is compared with freeCamera to choose which end state to apply.
-				if (currentCamera == freeCamera) {
+				// currentCamera's transform is compared with freeCamera to choose which end state to apply.
+				if (currentCamera.transform == freeCamera) {
 					cameraAnimationEnd1();
 				}
 				else {
