@@ -39,8 +39,11 @@ public class GameplayTests : SceneTest
 		Assert.True(spots[0].focusGameObject.activeSelf && spots[1].disabledGameObject.activeSelf);
 		Assert.False(spots[0].disabledGameObject.activeSelf || spots[1].focusGameObject.activeSelf);
 
+		Material paint = spots[1].focusGameObject.GetComponent<Renderer>().material;
+		paint.color = new Color(1f, 1f, 1f, 0f);
 		moveCar(scene, 0f, 15f, 0f);
 		run(0.7f);
+		Assert.Equal(1f, paint.color.a);
 		Assert.Equal("Checkpoint!", scene.hud.messageLabel.text);
 		Assert.False(spots[0].gameObject.activeSelf);
 		Assert.True(spots[1].focusGameObject.activeSelf);
@@ -56,8 +59,8 @@ public class GameplayTests : SceneTest
 		Assert.True(scene.hud.winPanel.activeSelf);
 		Assert.False(scene.hud.hudPanel.activeSelf);
 
-		// The level is no longer checked: leaving the place changes nothing on the meter.
-		moveCar(scene, 50f, 50f, 0f);
+		// The level is no longer checked: moving near the place changes nothing on the meter.
+		moveCar(scene, 10f, 33f, 90f);
 		run(0.2f);
 		Assert.Equal(1f, scene.hud.parkMeter.value);
 	}

@@ -42,28 +42,22 @@ public class InterfaceTests : SceneTest
 		Assert.True(a.activeSelf && scene.ui.isPanelActive(a));
 		Assert.False(hud.activeSelf);
 
-		// The panel on top is not pushed again: one step back reaches the base.
-		scene.ui.goToPanel(a);
-		run(0.3f);
-		scene.ui.backToPanel();
-		run(0.3f);
+		// The panel on top is not pushed again, so two steps back reach the base.
+		System.Action<System.Action> step = call => { call(); run(0.3f); };
+		step(() => scene.ui.goToPanel(a));
+		step(() => scene.ui.goToPanel(b));
+		Assert.True(b.activeSelf && scene.ui.isPanelActive(b));
+		Assert.False(a.activeSelf || hud.activeSelf);
+		step(scene.ui.backToPanel);
+		Assert.True(a.activeSelf && scene.ui.isPanelActive(a));
+		Assert.False(b.activeSelf);
+		step(scene.ui.backToPanel);
 		Assert.True(hud.activeSelf && scene.ui.isPanelActive(hud));
 		Assert.False(a.activeSelf);
 
-		scene.ui.goToPanel(a);
-		run(0.3f);
-		scene.ui.goToPanel(b);
-		run(0.3f);
-		Assert.True(b.activeSelf && scene.ui.isPanelActive(b));
-		Assert.False(a.activeSelf || hud.activeSelf);
-		scene.ui.backToPanel();
-		run(0.3f);
-		Assert.True(a.activeSelf && scene.ui.isPanelActive(a));
-		Assert.False(b.activeSelf);
-		scene.ui.goToPanel(b);
-		run(0.3f);
-		scene.ui.backToStart();
-		run(0.3f);
+		step(() => scene.ui.goToPanel(a));
+		step(() => scene.ui.goToPanel(b));
+		step(scene.ui.backToStart);
 		Assert.True(hud.activeSelf && scene.ui.isPanelActive(hud));
 		Assert.False(a.activeSelf || b.activeSelf);
 
