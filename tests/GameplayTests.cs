@@ -233,9 +233,10 @@ public class GameplayTests : SceneTest
 	[Fact]
 	public void CameraSwitch()
 	{
-		CameraManager cameras = GameScene.Build().cameras;
+		GameScene scene = GameScene.Build();
+		CameraManager cameras = scene.cameras;
 		cameras.freeCamera.position = new Vector3(0f, 10f, 0f);
-		cameras.gameObject.transform.parent.gameObject.SetActive(true);
+		scene.root.SetActive(true);
 		cameras.type = CameraManager.GameCameraType.locked;
 		Assert.True(cameras.lockCamera.gameObject.activeSelf);
 		Assert.False(cameras.freeCamera.gameObject.activeSelf || cameras.animCamera.gameObject.activeSelf);
