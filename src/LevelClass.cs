@@ -68,7 +68,7 @@ public class LevelClass : MonoBehaviour {
 			case ParkingSpot.ParkingSpotType.ParkingPlace:
 				// Score 0..1, where 0 is parked. It is zero within 1.4 units and 5 degrees: dist
 				// 2.0 and 20 degrees gives 0.1 + 0.5 = 0.6.
-				float especialDist = Mathf.Clamp01( Mathf.Clamp01( ( dist - MAX_DISTANCE_TO_PARK) / MAX_DISTANCE_CHECK) + Mathf.Clamp01( ( dAngles - 5f) / 30f) );
+				float especialDist = Mathf.Clamp01( Mathf.Clamp01( ( dist - MAX_DISTANCE_TO_PARK) / MAX_DISTANCE_CHECK) + Mathf.Clamp01( ( dAngles - MAX_ROTATION_TO_PARK) / 30f) );
 				// Below 0.1 starts a 2 s hold. Going back above 0.1 cancels it; exactly 0.1
 				// changes nothing.
 				if( especialDist < 0.1f && !isParking ) {
