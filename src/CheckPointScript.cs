@@ -19,7 +19,6 @@ public class CheckPointScript : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		if (other.CompareTag ("PlayerCar")) {
-			Vector3 tempp = this.gameObject.transform.position;//in case you need the points
 			this.gameObject.SetActive(false);
 			levelScript.SetCheckpointActive (point);
 		}
