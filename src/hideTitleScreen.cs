@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class hideTitleScreen : MonoBehaviour {
 
-	public hideTitleScreen() {}
-
 	// Use this for initialization
 	void Start () {
 	
